@@ -1,0 +1,7 @@
+namespace Pegasus.Client.Modules.ApplicationDashboard.Menu
+{
+    public interface IMenuService
+    {
+        void RegisterMenuItem(MenuItemInfo menuItemInfo);
+    }
+}
