@@ -11,16 +11,16 @@ using Pegasus.Client.Core.ViewObjects;
 using Pegasus.Client.Modules.AppBase;
 using Pegasus.Client.Modules.CustomMethod;
 using Pegasus.Client.Modules.Kinetics;
-using Pegasus.Client.Modules.Measurements.Nucleic;
-using Pegasus.Client.Modules.Measurements.Proteins;
-using Pegasus.Client.Modules.UVVis;
+using Pegasus.Client.Modules.NucleicAcid;
+using Pegasus.Client.Modules.Protein;
+using Pegasus.Client.Modules.UvVis;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using Pegasus.Client.Core.Resources.Localization;
 
 namespace Pegasus.Client.Modules.ApplicationDashboard.Orion
 {
-    using Pegasus.Client.Modules.Measurements.Colorimetric;
+    using Pegasus.Client.Modules.Protein;
 
     public class DashboardViewModel : PegasusDashboardViewModel
     {

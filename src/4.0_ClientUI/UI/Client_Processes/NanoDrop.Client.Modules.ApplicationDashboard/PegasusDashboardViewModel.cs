@@ -86,10 +86,10 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
             this._instrumentConfigClient = instrumentConfigClient;
             this._dataEngineClient = dataEngineClient;
             manualResetEvent.Reset();
-            QuerySettingData();
             // Instrument State Subscription
             _eventAggregator.GetEvent<PubSubEvent<ISystemHealthyStateChanged>>().Subscribe(OnHandleSystemStateUpdated);
             _eventAggregator.GetEvent<PubSubEvent<ISystemSettingQueryReturnEvent>>().Subscribe(HandleSystemSetingQueryReturnEvent);
+            QuerySettingData();
 
             UvVisClickCommand = new DelegateCommand(ShowUvVisView);
             ChemometricClickCommand = new DelegateCommand(ShowChemometricView);
@@ -101,6 +101,7 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
             PedestalImageCommand = new DelegateCommand(ShowPedestalImageView, () => AllowDiagnostics);
             SettingsCommand = new DelegateCommand(ShowSettingsView, () => AllowSettings);
             HelpCommand = new DelegateCommand(ShowHelpView);
+            TroubleShootCommand = new DelegateCommand(ShowTroubleShootView);
             OpenAboutCommand = new DelegateCommand(OpenAbout);
 
             UpdateSystemStateIcon(ConnectionState.Current);
@@ -177,6 +178,13 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
         private void ShowHelpView()
         {
             RegionManager.RequestNavigate(RegionNames.ContentRegion, "HelpHome", result =>
+            {
+            });
+        }
+
+        private void ShowTroubleShootView()
+        {
+            RegionManager.RequestNavigate(RegionNames.ContentRegion, "TroubleShootHome", result =>
             {
             });
         }

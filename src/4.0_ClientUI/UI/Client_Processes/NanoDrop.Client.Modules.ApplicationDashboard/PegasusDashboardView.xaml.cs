@@ -1,0 +1,10 @@
+namespace Pegasus.Client.Modules.ApplicationDashboard
+{
+    public partial class PegasusDashboardView
+    {
+        public PegasusDashboardView()
+        {
+            InitializeComponent();
+        }
+    }
+}

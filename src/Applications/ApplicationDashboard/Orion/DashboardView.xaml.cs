@@ -1,0 +1,10 @@
+namespace Pegasus.Client.Modules.ApplicationDashboard.Orion
+{
+    public partial class DashboardView
+    {
+        public DashboardView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Pegasus.Client.Core.CommonUI.Dialogs
+{
+    public partial class NotificationDialog
+    {
+        public NotificationDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}
