@@ -25,7 +25,7 @@ namespace Pegasus.Client.Tests
         private static readonly string Connected = ApplicationResources.GetImageUriByKey("ConnectedSource");
         private static readonly string Disconnected = ApplicationResources.GetImageUriByKey("DisconnectedSource");
 
-        public void RequestNavigate(string regionName, string source, Action<NavigationResult> callback = null, NavigationParameters parameters = null)
+        void IRegionManager.RequestNavigate(string regionName, string source, Action<NavigationResult> callback, NavigationParameters parameters)
         {
             _navigations.Add(regionName + "/" + source);
         }

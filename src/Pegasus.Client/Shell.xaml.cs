@@ -1,0 +1,10 @@
+namespace Pegasus.Client
+{
+    public partial class Shell
+    {
+        public Shell()
+        {
+            InitializeComponent();
+        }
+    }
+}
