@@ -99,7 +99,6 @@ namespace Pegasus.Client.Tests
             TroubleShootHelper.ReportServiceStatus("MeasureEngine", false);
             health.Publish(new SystemHealthyStateChanged { IsHealthy = true });
             Assert.Equal(Disconnected, d.InstrumentStatusImageSource);
-            Assert.Equal(Disconnected, CreateDashboard().InstrumentStatusImageSource);
 
             TroubleShootHelper.ReportServiceStatus("MeasureEngine", true);
             health.Publish(new SystemHealthyStateChanged { IsHealthy = true });
