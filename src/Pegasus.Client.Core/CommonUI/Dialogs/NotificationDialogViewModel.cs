@@ -8,6 +8,8 @@ namespace Pegasus.Client.Core.CommonUI.Dialogs
     /// <summary>A title, a message and OK.</summary>
     public class NotificationDialogViewModel : BindableBase, IDialogAware
     {
+        private string _message;
+
         public NotificationDialogViewModel()
         {
             OkCommand = new DelegateCommand(() => RequestClose?.Invoke(ButtonResult.OK));
@@ -16,7 +18,11 @@ namespace Pegasus.Client.Core.CommonUI.Dialogs
         public event Action<ButtonResult> RequestClose;
 
         public string Title { get; private set; }
-        public string Message { get; private set; }
+        public string Message
+        {
+            get { return _message; }
+            private set { SetProperty(ref _message, value); }
+        }
         public DelegateCommand OkCommand { get; }
 
         public void OnDialogOpened(DialogParameters parameters)
