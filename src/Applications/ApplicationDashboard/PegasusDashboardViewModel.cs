@@ -88,7 +88,7 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
             manualResetEvent.Reset();
             // Instrument State Subscription
             _eventAggregator.GetEvent<PubSubEvent<ISystemHealthyStateChanged>>().Subscribe(OnHandleSystemStateUpdated);
-            _eventAggregator.GetEvent<PubSubEvent<ISystemSettingQueryReturnEvent>>().Subscribe(HandleSystemSetingQueryReturnEvent);
+            _eventAggregator.GetEvent<PubSubEvent<ISystemSettingQueryReturnEvent>>().Subscribe(HandleSystemSettingQueryReturnEvent);
             QuerySettingData();
 
             UvVisClickCommand = new DelegateCommand(ShowUvVisView);
@@ -105,7 +105,7 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
             OpenAboutCommand = new DelegateCommand(OpenAbout);
 
             UpdateSystemStateIcon(ConnectionState.Current);
-            Pegasus.Client.Modules.AppBase.ErrorManager.LoadErrorMaping();
+            Pegasus.Client.Modules.AppBase.ErrorManager.LoadErrorMapping();
             manualResetEvent.WaitOne(3000);
         }  // Prism: RegionManager are resolved using dependency injection.
 
@@ -116,7 +116,7 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
             _dataEngineClient.QuerySystemSetting();
         }
 
-        private void HandleSystemSetingQueryReturnEvent(ISystemSettingQueryReturnEvent queryEvent)
+        private void HandleSystemSettingQueryReturnEvent(ISystemSettingQueryReturnEvent queryEvent)
         {
             if (queryEvent.IsSucceeded)
             {
@@ -252,8 +252,8 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
 
         private void OpenAbout()
         {
-            var rb = new AboutViewModel(_eventAggregator, _instrumentConfigClient, RegionManager);
-            rb.ViewAboutCommand.Execute();
+            var aboutViewModel = new AboutViewModel(_eventAggregator, _instrumentConfigClient, RegionManager);
+            aboutViewModel.ViewAboutCommand.Execute();
         }
     }
 }

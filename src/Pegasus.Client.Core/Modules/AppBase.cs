@@ -10,7 +10,7 @@ namespace Pegasus.Client.Modules.AppBase
         private static Dictionary<string, string> _errorMessages;
 
         /// <summary>Loads the error-code → message table that ships with the program (ErrorCodes.txt: code=message), once.</summary>
-        public static void LoadErrorMaping()
+        public static void LoadErrorMapping()
         {
             if (_errorMessages != null)
                 return;
