@@ -105,7 +105,7 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
             OpenAboutCommand = new DelegateCommand(OpenAbout);
 
             UpdateSystemStateIcon(ConnectionState.Current);
-            Pegasus.Client.Modules.AppBase.ErrorManager.LoadErrorMapping();
+            ErrorManager.LoadErrorMapping();
             manualResetEvent.WaitOne(3000);
         }  // Prism: RegionManager are resolved using dependency injection.
 
@@ -204,8 +204,6 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
         {
             RegionManager.RequestNavigate(RegionNames.ContentRegion, "UvVisMeasureView", nr =>
             {
-                var error = nr.Error;
-                var result = nr.Result;
             });
         }
 
@@ -213,8 +211,6 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
         {
             RegionManager.RequestNavigate(RegionNames.ContentRegion, "ChemometricSetupView", nr =>
             {
-                var error = nr.Error;
-                var result = nr.Result;
             });
         }
 
@@ -222,8 +218,6 @@ namespace Pegasus.Client.Modules.ApplicationDashboard
         {
             RegionManager.RequestNavigate(RegionNames.ContentRegion, "CustomSetup", nr =>
             {
-                var error = nr.Error;
-                var result = nr.Result;
             });
         }
 

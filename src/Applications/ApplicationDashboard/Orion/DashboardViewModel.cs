@@ -5,6 +5,7 @@ using Prism.Services.Dialogs;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Pegasus.Client.Core.CommonUI.Dialogs;
+using Pegasus.Client.Core.Infrastructure;
 using Pegasus.Client.Core.Infrastructure.Services;
 using Pegasus.Client.Core.Messaging;
 using Pegasus.Client.Core.ViewObjects;
@@ -20,8 +21,6 @@ using Pegasus.Client.Core.Resources.Localization;
 
 namespace Pegasus.Client.Modules.ApplicationDashboard.Orion
 {
-    using Pegasus.Client.Modules.Protein;
-
     public class DashboardViewModel : PegasusDashboardViewModel
     {
         private ObservableCollection<ApplicationObject> _applications;
@@ -270,7 +269,7 @@ namespace Pegasus.Client.Modules.ApplicationDashboard.Orion
             }
             if (!string.IsNullOrEmpty(view))
             {
-                this.RegionManager.RequestNavigate("ContentRegion", view, (nr) =>
+                this.RegionManager.RequestNavigate(RegionNames.ContentRegion, view, (nr) =>
                 {
                 }, new NavigationParameters() { { "ApplicationTypeName", applicationTypeName } });
             }
