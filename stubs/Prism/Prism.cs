@@ -194,14 +194,6 @@ namespace Prism.Regions
 
     public class NavigationResult
     {
-        public NavigationResult(bool result, Exception error = null)
-        {
-            Result = result;
-            Error = error;
-        }
-
-        public bool? Result { get; }
-        public Exception Error { get; }
     }
 
     public interface INavigationAware
@@ -247,7 +239,7 @@ namespace Prism.Regions
                        ?? (FrameworkElement)_container.CreateView(source);
             if (view == null)
             {
-                navigationCallback?.Invoke(new NavigationResult(false, new ArgumentException($"No view is registered as '{source}'.")));
+                navigationCallback?.Invoke(new NavigationResult());
                 return;
             }
             if (!shown.Contains(view))
@@ -258,7 +250,7 @@ namespace Prism.Regions
                 (current?.DataContext as INavigationAware)?.OnNavigatedFrom(context);
             host.Content = view;
             (view.DataContext as INavigationAware)?.OnNavigatedTo(context);
-            navigationCallback?.Invoke(new NavigationResult(true));
+            navigationCallback?.Invoke(new NavigationResult());
         }
     }
 }
